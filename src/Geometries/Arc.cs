@@ -108,10 +108,10 @@ namespace Brimeto.Ems.Geometries
             // Radius in meters is converted to degrees of latitude using 111120 m per degree, e.g.
             // a 1111.2 m radius gives 0.01°.
             double radiusDegree = Radius/111120d;
-            // A degree of longitude shrinks with cos(latitude), so the east-west extent is the
-            // latitude span times cos(latitude) as written here. At 60° latitude a 0.01° radius
-            // gives 0.005°.
-            double newRadiusDegree = Radius/111120d*Math.Cos(Degree.ToRadian(Center.Latitude));
+            // A degree of longitude shrinks with cos(latitude), so the same distance spans more
+            // of them: the east-west extent is the latitude span divided by cos(latitude). At 60°
+            // latitude a 0.01° radius gives 0.02°.
+            double newRadiusDegree = Radius/111120d/Math.Cos(Degree.ToRadian(Center.Latitude));
             EnvelopeLL envelopeLL = new EnvelopeLL(Center.Longitude - newRadiusDegree, Center.Latitude - radiusDegree,
                 Center.Longitude + newRadiusDegree, Center.Latitude + radiusDegree);
 

@@ -79,8 +79,8 @@ namespace Brimeto.Ems.Geometries
         {
             TransitionType = transitionType;
             Direction = direction;
-            StartPoint = new CoordinateZ(xStart, yStart, zStart, coordinateType, latStart, lonStart, heightStart);
-            EndPoint = new CoordinateZ(xEnd, yEnd, zEnd, coordinateType, latEnd, lonEnd, heightEnd);
+            StartPoint = new CoordinateZM(xStart, yStart, zStart, measure, coordinateType, latStart, lonStart, heightStart);
+            EndPoint = new CoordinateZM(xEnd, yEnd, zEnd, measure, coordinateType, latEnd, lonEnd, heightEnd);
             Azimuth = azimuth;
             Length = length;
             StartRadius = startRadius;

@@ -33,10 +33,8 @@ namespace Brimeto.Ems.DomainModel.CoreX
         public SiteEntity()
         {
             // Inherited
-            CreatedUtc = DateTime.Now;
-            // CreatedUtc and UpdatedUtc are set from DateTime.Now, so despite their names they
-            // hold local time, not UTC; UtcNow would be needed for the values to match the names.
-            UpdatedUtc = DateTime.Now;
+            CreatedUtc = DateTime.UtcNow;
+            UpdatedUtc = DateTime.UtcNow;
 
             // Integer IDs start at 0 here, the same value DefaultIDAttribute supplies as a column
             // default, so a freshly built site refers to no group, zone, datum, ellipsoid or geoid

@@ -1,0 +1,9 @@
+namespace Brimeto.Ems.Example
+{
+    public static class Program
+    {
+        public static void Main()
+        {
+        }
+    }
+}

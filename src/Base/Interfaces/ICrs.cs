@@ -1,0 +1,9 @@
+namespace Brimeto.Ems.Base.Interfaces
+{
+    /// <summary>
+    /// A coordinate reference system.
+    /// </summary>
+    public interface ICrs
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace Brimeto.Ems.Bsi.Platform
+{
+    public interface IXmlSerializer
+    {
+        string Serialize(object value);
+
+        object Deserialize(string text, Type type);
+    }
+}

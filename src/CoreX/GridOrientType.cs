@@ -1,0 +1,10 @@
+namespace Brimeto.Ems.CoreX
+{
+    /// <summary>
+    /// The directions in which grid coordinates increase.
+    /// </summary>
+    public enum GridOrientType
+    {
+        IncreasingNorthEast
+    }
+}

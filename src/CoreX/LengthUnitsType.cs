@@ -1,0 +1,10 @@
+namespace Brimeto.Ems.CoreX
+{
+    /// <summary>
+    /// Units of grid coordinates and heights.
+    /// </summary>
+    public enum LengthUnitsType
+    {
+        Metres
+    }
+}

@@ -1,0 +1,10 @@
+namespace Brimeto.Ems.CoreX
+{
+    /// <summary>
+    /// The projection of a zone.
+    /// </summary>
+    public enum ProjectionType
+    {
+        None
+    }
+}

@@ -1,0 +1,7 @@
+namespace Brimeto.Ems.Definition
+{
+    public enum CrudProviderType
+    {
+        SQLite
+    }
+}

@@ -1,0 +1,42 @@
+using Brimeto.Ems.Definition;
+using Brimeto.Ems.DomainModel;
+using Brimeto.Ems.Lsi;
+
+namespace Brimeto.Ems.Lsl.Internal
+{
+    /// <summary>
+    /// A dataset over its stored entity.
+    /// </summary>
+    internal class DataSetMetadata : IDataSetMetadata
+    {
+        public DataSetMetadata(DataSetEntity entity)
+        {
+            Entity = entity;
+        }
+
+        public DataSetEntity Entity { get; private set; }
+
+        public int Id
+        {
+            get { return Entity.Id; }
+        }
+
+        public string Name
+        {
+            get { return Entity.Name; }
+            set { Entity.Name = value; }
+        }
+
+        public int Srid
+        {
+            get { return Entity.Srid; }
+            set { Entity.Srid = value; }
+        }
+
+        public DataSetType Type
+        {
+            get { return (DataSetType)(byte)Entity.Type; }
+            set { Entity.Type = (byte)value; }
+        }
+    }
+}

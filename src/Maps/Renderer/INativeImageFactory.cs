@@ -1,0 +1,7 @@
+namespace Brimeto.Ems.Maps.Renderer
+{
+    public interface INativeImageFactory
+    {
+        INativeImage CreateImageFromBytes(byte[] bytes);
+    }
+}

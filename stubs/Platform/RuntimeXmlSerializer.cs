@@ -1,0 +1,30 @@
+// Stand-in for the phone platform layer, which is not part of this repository: the runtime's
+// DataContract XML serializer.
+using System;
+using System.IO;
+using System.Runtime.Serialization;
+using System.Text;
+using Brimeto.Ems.Bsi.Platform;
+
+namespace Brimeto.Ems.Platform
+{
+    internal class RuntimeXmlSerializer : IXmlSerializer
+    {
+        public string Serialize(object value)
+        {
+            using (var stream = new MemoryStream())
+            {
+                new DataContractSerializer(value.GetType()).WriteObject(stream, value);
+                return Encoding.UTF8.GetString(stream.ToArray());
+            }
+        }
+
+        public object Deserialize(string text, Type type)
+        {
+            using (var stream = new MemoryStream(Encoding.UTF8.GetBytes(text)))
+            {
+                return new DataContractSerializer(type).ReadObject(stream);
+            }
+        }
+    }
+}

@@ -1,0 +1,14 @@
+// Replacement for SQLite.Net-PCL, which no package registry serves: the mapping attributes that
+// Brimeto.Ems uses, read by the connection in this folder.
+using System;
+
+namespace SQLite.Net.Attributes
+{
+    /// <summary>
+    /// The column's values must differ from row to row.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Property)]
+    public class UniqueAttribute : Attribute
+    {
+    }
+}
