@@ -106,7 +106,7 @@ namespace SQLite.Net
             {
                 return ((DateTime)value).Ticks;
             }
-            if (value is string || value is byte[] || value is double || value is float || value is long ||
+            if (value is DBNull || value is string || value is byte[] || value is double || value is float || value is long ||
                 value is int || value is short || value is byte)
             {
                 return value;
