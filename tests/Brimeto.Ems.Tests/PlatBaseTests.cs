@@ -1,0 +1,133 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Runtime.InteropServices;
+using System.Text;
+using Brimeto.Ems.Bsi.Data;
+using Brimeto.Ems.Cross;
+using Brimeto.Ems.Definition;
+using Brimeto.Ems.DomainModel;
+using Brimeto.Ems.DomainModel.CoreX;
+using Brimeto.Ems.Lsi;
+using Xunit;
+
+namespace Brimeto.Ems.Tests
+{
+    public class PlatBaseTests
+    {
+        public interface IUnexportedManager : IManager
+        {
+        }
+
+        public interface IUnexportedService : IService
+        {
+        }
+
+        [Fact]
+        public void First_start_deploys_the_database_and_logs_the_device()
+        {
+            using (new FrameworkFolder())
+            {
+                Assert.True(File.Exists("plateau.db"));
+                Assert.Equal("1", File.ReadAllText("plateau.db.version").Trim());
+                string log = File.ReadAllText("plateau.log");
+                Assert.Contains("[Plateau bootstrapped]", log);
+                Assert.Contains("; OS:" + RuntimeInformation.OSDescription + ";", log);
+                Assert.Contains("[Device:", log);
+                Assert.Contains(Environment.MachineName + "; CPU:" + RuntimeInformation.ProcessArchitecture, log);
+            }
+        }
+
+        [Fact]
+        public void A_start_after_another_version_replaces_antennas_and_keeps_sites()
+        {
+            using (new FrameworkFolder())
+            {
+                ICrudProvider crud = PlatBase.GetDenpendency<ICrudProviderFactory>().GetOrCreate(CrudProviderType.SQLite, "");
+                crud.Create(new AntennaEntity { Type = 99, Name = "User antenna" });
+                crud.Create(new SiteEntity { Name = "A" });
+                crud.Create(new SiteEntity { Name = "B", ZoneID = 7 });
+                PlatBase.Reset();
+                File.WriteAllText("plateau.db.version", "0");
+
+                PlatBase.StartWithAssemblies(new[] { "Brimeto.Ems" });
+
+                crud = PlatBase.GetDenpendency<ICrudProviderFactory>().GetOrCreate(CrudProviderType.SQLite, "");
+                Assert.Empty(crud.ReadMany<AntennaEntity>());
+                Assert.Equal(new[] { "A:1", "B:7" }, crud.ReadMany<SiteEntity>().Select(x => x.Name + ":" + x.ZoneID).OrderBy(x => x));
+                var next = new SiteEntity { Name = "C" };
+                crud.Create(next);
+                Assert.Equal(SiteEntity.StartID, next.ZoneID);
+                Assert.Equal("1", File.ReadAllText("plateau.db.version").Trim());
+            }
+        }
+
+        [Fact]
+        public void Managers_are_resolved_from_the_composition_and_a_reset_allows_a_new_start()
+        {
+            using (new FrameworkFolder())
+            {
+                Assert.NotNull(PlatBase.GetManager<IDataManager>());
+                Assert.Same(PlatBase.GetManager<IDataManager>(), PlatBase.GetManager<IDataManagerWithMonitor>());
+                Assert.ThrowsAny<Exception>(() => PlatBase.GetManager<IUnexportedManager>());
+                Assert.ThrowsAny<Exception>(() => PlatBase.GetService<IUnexportedService>());
+
+                PlatBase.Reset();
+                PlatBase.StartWithAssemblies(new[] { "Brimeto.Ems" });
+
+                Assert.NotNull(PlatBase.GetManager<IDataManager>());
+            }
+        }
+
+        [Fact]
+        public void Resources_images_serializer_and_map_directory()
+        {
+            using (new FrameworkFolder())
+            {
+                CultureInfo culture = PlatBase.CultureInfoOfPlateau;
+                PlatBase.CultureInfoOfPlateau = new CultureInfo("fr-FR");
+                Assert.Equal("fr-FR", PlatBase.CultureInfoOfPlateau.Name);
+                Assert.Equal("1", "db_version".GetResourceString());
+                PlatBase.CultureInfoOfPlateau = culture;
+
+                byte[] image = PlatBase.GetResourceImage("plateau.db").Bytes;
+                Assert.Equal("SQLite format 3", Encoding.ASCII.GetString(image, 0, 15));
+
+                string text = PlatBase.JsonNetSerializer.Serialize(new DataSetEntity { Id = 3, Name = "Roads" });
+                var read = (DataSetEntity)PlatBase.JsonNetSerializer.Deserialize(text, typeof(DataSetEntity));
+                Assert.Equal("Roads", read.Name);
+                Assert.Equal(3, read.Id);
+
+                Assert.Equal("maps", PlatBase.MapDirectory);
+            }
+        }
+
+        [Fact]
+        public void Start_checks_its_names_and_skips_an_assembly_that_cannot_load()
+        {
+            Assert.Throws<ArgumentNullException>(() => PlatBase.StartWithAssemblies(null));
+            Assert.Throws<ArgumentException>(() => PlatBase.StartWithAssemblies(new string[0]));
+            Assert.Throws<ArgumentException>(() => PlatBase.StartWithAssemblies(new string[] { null }));
+
+            var stream = new MemoryStream();
+            var tracer = new DefaultTracer(() => new StreamWriter(stream));
+            Log.Tracers.Add(tracer);
+            try
+            {
+                using (new FrameworkFolder(false))
+                {
+                    PlatBase.StartWithAssemblies(new[] { "No.Such.Assembly" });
+
+                    Assert.NotNull(PlatBase.GetManager<IDataManager>());
+                }
+            }
+            finally
+            {
+                Log.Tracers.Remove(tracer);
+            }
+
+            Assert.Contains("ERROR Brimeto.Ems.PlatBase Fail to load No.Such.Assembly", Encoding.UTF8.GetString(stream.ToArray()));
+        }
+    }
+}
