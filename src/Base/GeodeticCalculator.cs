@@ -46,7 +46,7 @@ namespace Brimeto.Ems.Base
             double endLatitudeDegree = UnitMethods.RadianToDegree(endLatitude);
             double endLongitudeDegree = start.Longitude + UnitMethods.RadianToDegree(longitudeChange);
             Coordinate end = new Coordinate(endLongitudeDegree, endLatitudeDegree, CoordinateType.Geographic, endLatitudeDegree, endLongitudeDegree);
-            return new OrthodromicLine(start, end);
+            return new OrthodromicLine(end);
         }
 
         private static double GetSweep(Arc arc)

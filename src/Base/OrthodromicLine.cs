@@ -1,17 +1,14 @@
 namespace Brimeto.Ems.Base
 {
     /// <summary>
-    /// A great circle line from Coordinate1 to Coordinate2.
+    /// A great circle line; Coordinate2 is the point where it ends.
     /// </summary>
     public class OrthodromicLine
     {
-        public OrthodromicLine(Coordinate coordinate1, Coordinate coordinate2)
+        public OrthodromicLine(Coordinate coordinate2)
         {
-            Coordinate1 = coordinate1;
             Coordinate2 = coordinate2;
         }
-
-        public Coordinate Coordinate1 { get; private set; }
 
         public Coordinate Coordinate2 { get; private set; }
     }
