@@ -17,6 +17,6 @@ namespace Brimeto.Ems.Base
             get { return current; }
         }
 
-        public GeodeticCalculator GeodeticCalculator { get; set; }
+        public GeodeticCalculator GeodeticCalculator { get; private set; }
     }
 }

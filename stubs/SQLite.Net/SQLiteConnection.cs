@@ -20,12 +20,9 @@ namespace SQLite.Net
 
         public SQLiteConnection(string databasePath)
         {
-            DatabasePath = databasePath;
             connection = new SqliteConnection(new SqliteConnectionStringBuilder { DataSource = databasePath, Pooling = false }.ToString());
             connection.Open();
         }
-
-        public string DatabasePath { get; private set; }
 
         /// <summary>
         /// Creates the table, with its indexes, unless it exists.

@@ -1,3 +1,6 @@
+using System.IO;
+using System.Text;
+using Brimeto.Ems.Cross;
 using Brimeto.Ems.Cross.Attributes;
 using Xunit;
 
@@ -9,6 +12,30 @@ namespace Brimeto.Ems.Tests
         public void UrnPrefix_is_made_from_the_resource_type()
         {
             Assert.Equal("urn:brimeto:ems:site:", new ObjectPrefixNameAttribute("Site").UrnPrefix);
+        }
+
+        [Fact]
+        public void A_tracer_holds_lines_while_queuing_and_drops_them_without_a_writer()
+        {
+            var stream = new MemoryStream();
+            int calls = 0;
+            var queuing = new DefaultTracer(() => { calls++; return new StreamWriter(stream); }) { Queuing = true };
+            var lost = new DefaultTracer(() => { calls++; return null; });
+
+            queuing.Write("INFO", "Source", "first");
+            lost.Write("INFO", "Source", "dropped");
+            Assert.Equal(1, calls);
+            Assert.Equal(0, stream.Length);
+            queuing.Flush();
+            queuing.Write("ERROR", "Source", "second");
+            queuing.Flush();
+            lost.Flush();
+
+            string[] lines = Encoding.UTF8.GetString(stream.ToArray()).Trim().Split('\n');
+            Assert.Equal(2, lines.Length);
+            Assert.EndsWith(" INFO Source first", lines[0].TrimEnd());
+            Assert.EndsWith(" ERROR Source second", lines[1].TrimEnd());
+            Assert.Equal(2, calls);
         }
     }
 }

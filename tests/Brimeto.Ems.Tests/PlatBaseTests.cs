@@ -49,6 +49,7 @@ namespace Brimeto.Ems.Tests
                 crud.Create(new SiteEntity { Name = "A" });
                 crud.Create(new SiteEntity { Name = "B", ZoneID = 7 });
                 PlatBase.Reset();
+                Assert.ThrowsAny<InvalidOperationException>(() => crud.ReadMany<AntennaEntity>());
                 File.WriteAllText("plateau.db.version", "0");
 
                 PlatBase.StartWithAssemblies(new[] { "Brimeto.Ems" });
