@@ -36,6 +36,7 @@ namespace Brimeto.Ems
         private static IPlatformServices _platformServices;
         private static GlobalConfiguration _configuration;
         private static IHost _hoster;
+        private static DefaultTracer logTracer;
 
         #region platform services initializer
 
@@ -84,7 +85,7 @@ namespace Brimeto.Ems
                                 // re-enter this getter while _hoster is still being built.
                                 _configuration = (GlobalConfiguration)_hoster.Resolve<GlobalConfiguration>();
                                 _platformServices = _hoster.Resolve<IPlatformServices>();
-                                var logTracer = new DefaultTracer(() =>
+                                logTracer = new DefaultTracer(() =>
                                     {
                                         // The log file is opened only when the tracer first
                                         // writes, so a bad LogFilePath does not stop bootstrap;
@@ -370,6 +371,23 @@ namespace Brimeto.Ems
 
                     Log.Logger(type).Info("[Plateau disposed]");
                     Log.Flush();
+
+                    // The start's tracer leaves the log and closes its file; tracers that a caller
+                    // added stay.
+                    if (logTracer != null)
+                    {
+                        lock (Log.Tracers)
+                        {
+                            Log.Tracers.Remove(logTracer);
+                        }
+
+                        logTracer.Flush();
+                        logTracer = null;
+                        if (logWriterLazyObject.Value != null)
+                        {
+                            logWriterLazyObject.Value.Dispose();
+                        }
+                    }
                 }
             }
         }

@@ -2,13 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Threading;
 
 namespace Brimeto.Ems.Cross
 {
     /// <summary>
     /// Writes one line per entry (time, level, source, text) to the writer that its function
     /// returns. The function is called once, at the first write; a null writer drops the lines.
-    /// While Queuing is set, lines are held until Flush.
+    /// While Queuing is set, lines are written in the background soon after they are queued, or at
+    /// once by Flush.
     /// </summary>
     [Code(Developers.Peter)]
     public class DefaultTracer
@@ -17,6 +19,7 @@ namespace Brimeto.Ems.Cross
         private readonly Queue<string> queue = new Queue<string>();
         private StreamWriter writer;
         private bool writerCreated;
+        private bool flushPending;
 
         public DefaultTracer(Func<StreamWriter> writer)
         {
@@ -33,6 +36,24 @@ namespace Brimeto.Ems.Cross
                 queue.Enqueue(string.Format(CultureInfo.InvariantCulture, "{0:yyyy-MM-dd HH:mm:ss.fff} {1} {2} {3}",
                     DateTime.Now, level, source, text));
                 if (!Queuing)
+                {
+                    Flush();
+                }
+                else if (!flushPending)
+                {
+                    // One pending work item writes whatever is queued by the time it runs.
+                    flushPending = true;
+                    ThreadPool.QueueUserWorkItem(x => FlushQueued());
+                }
+            }
+        }
+
+        private void FlushQueued()
+        {
+            lock (queue)
+            {
+                flushPending = false;
+                if (queue.Count > 0)
                 {
                     Flush();
                 }

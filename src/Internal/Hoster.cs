@@ -7,7 +7,7 @@ using Brimeto.Ems.Definition;
 namespace Brimeto.Ems.Internal
 {
     /// <summary>
-    /// A System.Composition container over the exports of the given assemblies.
+    /// A System.Composition container over the exports of the given assemblies, each taken once.
     /// </summary>
     internal class Hoster : IHost
     {
@@ -15,7 +15,7 @@ namespace Brimeto.Ems.Internal
 
         public Hoster(IEnumerable<Assembly> assemblies)
         {
-            container = new ContainerConfiguration().WithAssemblies(assemblies.ToList()).CreateContainer();
+            container = new ContainerConfiguration().WithAssemblies(assemblies.Distinct().ToList()).CreateContainer();
         }
 
         public T Resolve<T>()

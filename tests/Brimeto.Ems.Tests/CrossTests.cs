@@ -1,5 +1,6 @@
 using System.IO;
 using System.Text;
+using System.Threading;
 using Brimeto.Ems.Cross;
 using Brimeto.Ems.Cross.Attributes;
 using Xunit;
@@ -15,18 +16,16 @@ namespace Brimeto.Ems.Tests
         }
 
         [Fact]
-        public void A_tracer_holds_lines_while_queuing_and_drops_them_without_a_writer()
+        public void A_queuing_tracer_writes_in_the_background_and_one_without_a_writer_drops_its_lines()
         {
             var stream = new MemoryStream();
             int calls = 0;
-            var queuing = new DefaultTracer(() => { calls++; return new StreamWriter(stream); }) { Queuing = true };
-            var lost = new DefaultTracer(() => { calls++; return null; });
+            var queuing = new DefaultTracer(() => { Interlocked.Increment(ref calls); return new StreamWriter(stream); }) { Queuing = true };
+            var lost = new DefaultTracer(() => { Interlocked.Increment(ref calls); return null; });
 
             queuing.Write("INFO", "Source", "first");
             lost.Write("INFO", "Source", "dropped");
-            Assert.Equal(1, calls);
-            Assert.Equal(0, stream.Length);
-            queuing.Flush();
+            Assert.True(SpinWait.SpinUntil(() => Volatile.Read(ref calls) == 2 && stream.Length > 0, 5000));
             queuing.Write("ERROR", "Source", "second");
             queuing.Flush();
             lost.Flush();

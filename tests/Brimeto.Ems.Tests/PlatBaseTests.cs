@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
+using System.Threading;
 using Brimeto.Ems.Bsi.Data;
 using Brimeto.Ems.Cross;
 using Brimeto.Ems.Definition;
@@ -75,9 +76,33 @@ namespace Brimeto.Ems.Tests
                 Assert.ThrowsAny<Exception>(() => PlatBase.GetService<IUnexportedService>());
 
                 PlatBase.Reset();
-                PlatBase.StartWithAssemblies(new[] { "Brimeto.Ems" });
+                PlatBase.StartWithAssemblies(new[] { typeof(PlatBase).Assembly.FullName });
 
                 Assert.NotNull(PlatBase.GetManager<IDataManager>());
+            }
+        }
+
+        [Fact]
+        public void Lines_reach_the_log_before_a_reset_and_a_new_start_writes_its_own_once()
+        {
+            using (new FrameworkFolder())
+            {
+                IDataManager manager = PlatBase.GetManager<IDataManager>();
+                manager.AddDataSet(manager.CreateDataSet("Roads", 4326));
+                manager.AddDataSet(manager.CreateDataSet("Roads", 4326));
+                Log.Logger(this).Info("{\"name\": \"Roads\"}");
+
+                Assert.True(SpinWait.SpinUntil(() => File.ReadAllText("plateau.log").Contains("{\"name\": \"Roads\"}"), 5000));
+                Assert.Contains("ERROR Brimeto.Ems.Bsl.Data.SQLiteCrudProvider Database operation failed:", File.ReadAllText("plateau.log"));
+
+                PlatBase.Reset();
+                PlatBase.StartWithAssemblies(new[] { "Brimeto.Ems" });
+                PlatBase.Reset();
+
+                string[] lines = File.ReadAllLines("plateau.log");
+                Assert.Equal(2, lines.Count(x => x.EndsWith(" INFO Brimeto.Ems.PlatBase [Plateau bootstrapped]")));
+                Assert.Equal(2, lines.Count(x => x.EndsWith(" INFO Brimeto.Ems.PlatBase [Plateau disposed]")));
+                Assert.All(lines, x => Assert.Matches(@"^\d{4}-\d\d-\d\d ", x));
             }
         }
 
