@@ -89,14 +89,14 @@ namespace Brimeto.Ems.Test
                                         // An early pass from Pass surfaces as the inner exception
                                         // of the task's AggregateException and leaves test_ok
                                         // true.
-                                        if (t.Exception.InnerException is CrossAssertPassException)
+                                        if (t.Exception != null && t.Exception.InnerException is CrossAssertPassException)
                                         {
                                             // nothing
                                         }
                                         else
                                         {
                                             test_ok = false;
-                                            WriteResult("[{0}] Error ({1})", text, t.Exception.InnerException.ToString());
+                                            WriteResult("[{0}] Error ({1})", text, t.IsCanceled ? "the test task was cancelled" : t.Exception.InnerException.ToString());
                                         }
                                     }
 

@@ -70,6 +70,24 @@ namespace Brimeto.Ems.Tests
         }
     }
 
+    [CrossTestFixture]
+    public class CancelledFixture
+    {
+        public static ConcurrentQueue<string> Calls = new ConcurrentQueue<string>();
+
+        [CrossTearDown]
+        public void TearDown()
+        {
+            Calls.Enqueue("teardown");
+        }
+
+        [CrossTest]
+        public Task IsCancelled()
+        {
+            return Task.FromCanceled(new CancellationToken(true));
+        }
+    }
+
     public class NotAFixture
     {
         [CrossTest]
@@ -111,6 +129,25 @@ namespace Brimeto.Ems.Tests
             {
                 CrossTest.Instance.Clear();
                 CrossTest.Instance.SetTaskScheduler(TaskScheduler.Default);
+            }
+        }
+
+        [Fact]
+        public void A_cancelled_test_is_written_as_an_error_and_its_tear_down_runs()
+        {
+            var results = new ConcurrentQueue<string>();
+            CrossTest.Instance.SetResultWriter(x => results.Enqueue(x));
+            try
+            {
+                CrossTest.Instance.AddTestCase(new CrossTestCase(new CancelledFixture()));
+                CrossTest.Instance.FindTestCase("CancelledFixture").Tests.Single().Value(null, EventArgs.Empty);
+
+                Assert.True(SpinWait.SpinUntil(() => CancelledFixture.Calls.Count == 1, 5000));
+                Assert.Equal(new[] { "[IsCancelled] Error (the test task was cancelled)" }, results);
+            }
+            finally
+            {
+                CrossTest.Instance.Clear();
             }
         }
 
