@@ -6,9 +6,9 @@ using Brimeto.Ems.Cross;
 namespace Brimeto.Ems.DomainModel
 {
     /// <summary>
-    /// Styles are stored in the table named Entity_Config, not one named after the class.
+    /// Styles are stored in a table of their own, apart from the settings in Entity_Config.
     /// </summary>
-    [Table("Entity_Config")]
+    [Table("Entity_Style")]
     [Code(Developers.Peter)]
     internal class StyleEntity : TimestampedEntity, IReadOnlyEntity
     {

@@ -48,11 +48,14 @@ namespace Brimeto.Ems.Tests
             crud.CreateTable<ZoneEntity>();
 
             foreach (string table in new[] { "Entity_Antenna", "Entity_Area", "Entity_Config", "Entity_Crs", "Entity_DataSet",
-                "Entity_Feature", "Entity_Crs_DBVersion", "Entity_Crs_Datum", "Entity_Crs_Ellipsoid", "Entity_Crs_GeoidModel",
+                "Entity_Feature", "Entity_Style", "Entity_Crs_DBVersion", "Entity_Crs_Datum", "Entity_Crs_Ellipsoid", "Entity_Crs_GeoidModel",
                 "Entity_Crs_ProjectionGrid", "Entity_Crs_ShiftGrid", "Entity_Crs_Site", "Entity_Crs_Zone" })
             {
                 Assert.Equal(1, crud.ExecuteScalar<int>("SELECT COUNT(*) FROM sqlite_master WHERE type = 'table' AND name = ?", table));
             }
+
+            Assert.Equal(ReturnCode.Ok, crud.LogicCreate(new ConfigEntity { Name = "Units", Value = "m" }));
+            Assert.Equal(ReturnCode.Ok, crud.LogicCreate(new StyleEntity { Value = "Red", Type = "Line" }));
 
             crud.ExecuteScalar<int>("INSERT INTO Entity_Crs_Datum (Name, Ellipsoid) VALUES (?, ?)", "D", "E");
             DatumEntity datum = crud.ReadMany<DatumEntity>().Single();
@@ -90,6 +93,7 @@ namespace Brimeto.Ems.Tests
             Assert.True(readSite.HasGeoid);
             Assert.Equal(-9.99e+27, readSite.EllipsoidA);
             Assert.Equal(site.CreatedUtc, readSite.CreatedUtc);
+            Assert.Equal(DateTimeKind.Utc, site.UpdatedUtc.Kind);
 
             readAntenna.Offsets = new[] { 1.0 };
             readSite.GroupName = "Group";
