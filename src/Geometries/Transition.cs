@@ -158,8 +158,8 @@ namespace Brimeto.Ems.Geometries
             double minLatitude;
             double maxLatitude;
 
-            // The box spans only the two end points; the curve between them is not sampled, so a
-            // bend beyond the chord lies outside it.
+            // The box spans the two end points and then every point of the curve, so a bend
+            // beyond the chord lies inside it too.
             if (StartPoint.Latitude > EndPoint.Latitude)
             {
                 minLatitude = EndPoint.Latitude;
@@ -182,6 +182,14 @@ namespace Brimeto.Ems.Geometries
             {
                 minLongitude = StartPoint.Longitude;
                 maxLongitude = EndPoint.Longitude;
+            }
+
+            foreach (Coordinate coordinate in Coordinates ?? new List<Coordinate>())
+            {
+                if (coordinate.Latitude < minLatitude) minLatitude = coordinate.Latitude;
+                if (coordinate.Latitude > maxLatitude) maxLatitude = coordinate.Latitude;
+                if (coordinate.Longitude < minLongitude) minLongitude = coordinate.Longitude;
+                if (coordinate.Longitude > maxLongitude) maxLongitude = coordinate.Longitude;
             }
 
             // IsEmpty was already checked above, so this always builds the envelope.
