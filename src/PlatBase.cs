@@ -37,6 +37,7 @@ namespace Brimeto.Ems
         private static GlobalConfiguration _configuration;
         private static IHost _hoster;
         private static DefaultTracer logTracer;
+        private static volatile bool _bootstrapped;
 
         #region platform services initializer
 
@@ -68,7 +69,9 @@ namespace Brimeto.Ems
         {
             get
             {
-                if (_hoster == null)
+                // _hoster is set at the start of the bootstrap, so until the bootstrap is done other
+                // threads wait for the lock; the bootstrapping thread re-enters it and gets its host.
+                if (!_bootstrapped)
                 {
                     lock (hosterLocker)
                     {
@@ -77,8 +80,9 @@ namespace Brimeto.Ems
                             try
                             {
                                 // Creating the host loads every listed assembly; any exception in
-                                // this block is swallowed, leaving _hoster null so the next access
-                                // retries the whole bootstrap.
+                                // this block is logged and the partly built host is disposed,
+                                // leaving _hoster null so the next access retries the whole
+                                // bootstrap.
                                 _hoster = new Hoster(LoadAssemblies());
                                 // Fields are filled straight from the new host rather than through
                                 // the properties, because those properties read Instance and would
@@ -127,9 +131,13 @@ namespace Brimeto.Ems
                                 // Flushes the queued tracer so the bootstrap lines reach the file
                                 // even if the app stops soon after.
                                 Log.Flush();
+                                _bootstrapped = true;
                             }
-                            catch (Exception)
+                            catch (Exception e)
                             {
+                                Log.Logger(type).Error("[Plateau bootstrap failed] {0}: {1}", e.GetType().FullName, e.Message);
+                                Log.Flush();
+                                Reset();
                             }
                         }
                     }
@@ -176,8 +184,10 @@ namespace Brimeto.Ems
 
             try
             {
+                // Resolved straight from the host: the tracer may open its file on a pool thread
+                // while the bootstrap holds the lock, and Instance would wait for it there.
                 logWriter = new StreamWriter(
-                    GetDenpendency<ICommonIOFile>()
+                    _hoster.Resolve<ICommonIOFile>()
                         .FileOpen(
                             path,
                             FileMode.Append,
@@ -198,8 +208,8 @@ namespace Brimeto.Ems
 
         private static void DeployOriginalDb(ICommonIOFile fileSystem, ICrudProviderFactory crudFactory)
         {
-            // Throws if the db_version resource is not an integer; the exception is swallowed by
-            // the bootstrap catch and the host stays null.
+            // Throws if the db_version resource is not an integer; the exception is logged by the
+            // bootstrap catch, which leaves the host null.
             int dbVersion = int.Parse(ResourcesProvider.GetText("db_version", null));
 
             // First run: copy the bundled database and record its version, so the next start takes
@@ -282,7 +292,7 @@ namespace Brimeto.Ems
             {
                 if (stream != null)
                 {
-                    Stream inputString = ResourcesProvider.GetAsset("plateau.db", null);
+                    using Stream inputString = ResourcesProvider.GetAsset("plateau.db", null);
                     // Copies in 512 KB chunks so the bundled asset is never held in memory whole.
                     const int ChunkSize = 512 * 1024;
                     byte[] buffer = new byte[ChunkSize];
@@ -294,9 +304,6 @@ namespace Brimeto.Ems
                     }
 
                     stream.Flush();
-                    // The asset stream is disposed only on the success path; an exception while
-                    // copying skips this line.
-                    inputString.Dispose();
 
                     Log.Logger(type).Info("Database {0} is copied to {1}", "plateau.db", toPath);
                 }
@@ -362,6 +369,7 @@ namespace Brimeto.Ems
                     // The cached configuration and services came from the disposed host, so they
                     // are cleared together with it.
                     _hoster = null;
+                    _bootstrapped = false;
                     _configuration = null;
                     _platformServices = null;
 

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using Brimeto.Ems.Bsi.Data;
 using Brimeto.Ems.Cross;
 using Brimeto.Ems.Definition;
@@ -103,6 +104,65 @@ namespace Brimeto.Ems.Tests
                 Assert.Equal(2, lines.Count(x => x.EndsWith(" INFO Brimeto.Ems.PlatBase [Plateau bootstrapped]")));
                 Assert.Equal(2, lines.Count(x => x.EndsWith(" INFO Brimeto.Ems.PlatBase [Plateau disposed]")));
                 Assert.All(lines, x => Assert.Matches(@"^\d{4}-\d\d-\d\d ", x));
+            }
+        }
+
+        [Fact]
+        public void A_failed_start_is_logged_and_the_next_access_starts_again()
+        {
+            using (new FrameworkFolder())
+            {
+                PlatBase.Reset();
+                File.WriteAllText("plateau.db.version", "");
+
+                Assert.ThrowsAny<Exception>(() => PlatBase.StartWithAssemblies(new[] { "Brimeto.Ems" }));
+                Assert.Contains("ERROR Brimeto.Ems.PlatBase [Plateau bootstrap failed] System.FormatException", File.ReadAllText("plateau.log"));
+
+                File.WriteAllText("plateau.db.version", "1");
+                Assert.NotNull(PlatBase.GetManager<IDataManager>());
+                Assert.Equal(2, File.ReadAllLines("plateau.log").Count(x => x.EndsWith(" [Plateau bootstrapped]")));
+            }
+        }
+
+        [Fact]
+        public void Another_thread_waits_until_the_start_has_deployed_the_database()
+        {
+            var watcher = new DeployWatcher();
+            var tracer = new DefaultTracer(() => watcher);
+            using (new FrameworkFolder(false))
+            {
+                Log.Tracers.Add(tracer);
+                try
+                {
+                    PlatBase.StartWithAssemblies(new[] { "Brimeto.Ems" });
+                }
+                finally
+                {
+                    Log.Tracers.Remove(tracer);
+                }
+
+                Assert.True(watcher.Other.Result);
+            }
+        }
+
+        /// <summary>
+        /// At the start's line that the database is copied, asks for a manager from another thread.
+        /// </summary>
+        private sealed class DeployWatcher : StreamWriter
+        {
+            public DeployWatcher() : base(Stream.Null)
+            {
+            }
+
+            public Task<bool> Other { get; private set; }
+
+            public override void WriteLine(string value)
+            {
+                if (Other == null && value.Contains("is copied to"))
+                {
+                    Other = Task.Run(() => PlatBase.GetManager<IDataManager>() != null && File.Exists("plateau.db.version"));
+                    Other.Wait(200);
+                }
             }
         }
 
