@@ -89,11 +89,11 @@ namespace Brimeto.Ems.Lsl
             // Every element was type-checked above, so this cast cannot fail unless the sequence
             // changes between enumerations.
             var ret = this.crud.LogicCreate(features.Select(x => ((GeoFeature)x).Entity));
-            if (ret.IsSuccess())
+            if (ret.IsSuccess() && features.Any())
             {
                 // The batch is reported under the first feature's dataset only, which assumes all
-                // the features share one dataset. An empty sequence throws here if the create
-                // succeeded.
+                // the features share one dataset. An empty sequence adds nothing and reports
+                // nothing.
                 this.OnFeaturesInvalidated(features.ElementAt(0).DataSetId, features.Select(x => x.Id).ToList());
             }
 
@@ -140,10 +140,10 @@ namespace Brimeto.Ems.Lsl
             }
 
             var ret = this.crud.LogicUpdate(features.Select(x => ((GeoFeature)x).Entity));
-            if (ret.IsSuccess())
+            if (ret.IsSuccess() && features.Any())
             {
                 // The same single-dataset assumption as in the batch add applies here, and an
-                // empty sequence throws here as well.
+                // empty sequence reports nothing here as well.
                 this.OnFeaturesInvalidated(features.ElementAt(0).DataSetId, features.Select(x => x.Id).ToList());
             }
 

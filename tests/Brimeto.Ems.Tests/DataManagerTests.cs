@@ -81,6 +81,8 @@ namespace Brimeto.Ems.Tests
                 flagged.Geometry = GeometryTests.MakeTransition(1, 2, 3, 4);
                 Assert.Equal(ReturnCode.Ok, manager.UpdateFeature(read));
                 Assert.Equal(ReturnCode.Ok, manager.UpdateFeature(new[] { flagged }));
+                Assert.Equal(ReturnCode.Ok, manager.AddFeature(new IGeoFeature[0]));
+                Assert.Equal(ReturnCode.Ok, manager.UpdateFeature(new IGeoFeature[0]));
                 Assert.Equal(ReturnCode.Ok, manager.TryGetFeature(arcFeature.Id, out read));
                 Assert.Equal(moved, read.Geometry);
                 Assert.Equal(GeometryTests.MakeTransition(1, 2, 3, 4), manager.GetFeatures((id, type, flags) => type == GeometryType.Transition).Single().Geometry);
