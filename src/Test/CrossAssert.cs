@@ -191,7 +191,8 @@ namespace Brimeto.Ems.Test
         /// </summary>
         public static void IsEmpty<T>(IEnumerable<T> c, string message = "")
         {
-            if (c.GetEnumerator().MoveNext())
+            using var enumerator = c.GetEnumerator();
+            if (enumerator.MoveNext())
             {
                 throw new CrossAssertException(string.Format(CultureInfo.InvariantCulture, "Expected enumerable is empty, actual it's not empty.\n{0}", message));
             }
@@ -221,7 +222,8 @@ namespace Brimeto.Ems.Test
 
         public static void IsNotEmpty<T>(IEnumerable<T> c, string message = "")
         {
-            if (!c.GetEnumerator().MoveNext())
+            using var enumerator = c.GetEnumerator();
+            if (!enumerator.MoveNext())
             {
                 throw new CrossAssertException(string.Format(CultureInfo.InvariantCulture, "Expected enumerable is not empty, actual it's empty.\n{0}", message));
             }

@@ -71,11 +71,13 @@ namespace Brimeto.Ems.Test
             {
                 if (type.GetTypeInfo().GetCustomAttribute(typeof(CrossTestFixtureAttribute), false) != null)
 				{
-					// Only the first declared constructor runs, with no arguments. A name already
-					// registered is skipped silently, and a throwing constructor stops the
-					// remaining types.
+					// Only the first declared instance constructor runs, with no arguments; a static
+					// one is passed over. A name already registered is skipped silently, and a
+					// throwing constructor stops the remaining types.
 					foreach (var info in type.GetTypeInfo().DeclaredConstructors)
 					{
+						if (info.IsStatic)
+							continue;
 						AddTestCase(new CrossTestCase(info.Invoke(null)));
 						break;
 					}

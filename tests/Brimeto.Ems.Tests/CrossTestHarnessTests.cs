@@ -88,6 +88,23 @@ namespace Brimeto.Ems.Tests
         }
     }
 
+    [CrossTestFixture]
+    public class StaticConstructorFixture
+    {
+        static StaticConstructorFixture()
+        {
+        }
+
+        public StaticConstructorFixture()
+        {
+        }
+
+        [CrossTest]
+        public void Test()
+        {
+        }
+    }
+
     public class NotAFixture
     {
         [CrossTest]
@@ -108,8 +125,9 @@ namespace Brimeto.Ems.Tests
             CrossTest.Instance.SetTaskScheduler(scheduler);
             try
             {
-                CrossTest.Instance.AddTestCases(new[] { typeof(SampleFixture), typeof(NotAFixture) });
+                CrossTest.Instance.AddTestCases(new[] { typeof(StaticConstructorFixture), typeof(SampleFixture), typeof(NotAFixture) });
                 CrossTestCase testCase = CrossTest.Instance.FindTestCase("SampleFixture");
+                Assert.NotNull(CrossTest.Instance.FindTestCase("StaticConstructorFixture"));
 
                 testCase.Start();
                 foreach (var test in testCase.Tests)
