@@ -58,7 +58,7 @@ namespace Brimeto.Ems
 
         internal static GlobalConfiguration Configuration
         {
-            get { return _configuration ?? (_configuration = (GlobalConfiguration)Instance.Resolve<GlobalConfiguration>()); }
+            get { return _configuration ?? (_configuration = Instance.Resolve<GlobalConfiguration>()); }
         }
 
         #endregion
@@ -87,7 +87,7 @@ namespace Brimeto.Ems
                                 // Fields are filled straight from the new host rather than through
                                 // the properties, because those properties read Instance and would
                                 // re-enter this getter while _hoster is still being built.
-                                _configuration = (GlobalConfiguration)_hoster.Resolve<GlobalConfiguration>();
+                                _configuration = _hoster.Resolve<GlobalConfiguration>();
                                 _platformServices = _hoster.Resolve<IPlatformServices>();
                                 logTracer = new DefaultTracer(() =>
                                     {
@@ -292,13 +292,13 @@ namespace Brimeto.Ems
             {
                 if (stream != null)
                 {
-                    using Stream inputString = ResourcesProvider.GetAsset("plateau.db", null);
+                    using Stream inputStream = ResourcesProvider.GetAsset("plateau.db", null);
                     // Copies in 512 KB chunks so the bundled asset is never held in memory whole.
                     const int ChunkSize = 512 * 1024;
                     byte[] buffer = new byte[ChunkSize];
                     int bytesRead;
 
-                    while ((bytesRead = inputString.Read(buffer, 0, buffer.Length)) > 0)
+                    while ((bytesRead = inputStream.Read(buffer, 0, buffer.Length)) > 0)
                     {
                         stream.Write(buffer, 0, bytesRead);
                     }
