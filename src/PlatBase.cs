@@ -263,10 +263,10 @@ namespace Brimeto.Ems
                     // exists for the table, so the UPDATE below has a row to change.
                     oldCrud.Create<SiteEntity>(new SiteEntity { Name = "kdkdk" });
                     oldCrud.Delete<SiteEntity>(1);
-                    // Raises the autoincrement counter to 19999; entities created with a zero key
-                    // then get ids from 20000 up, and ones that keep their key are reinserted
-                    // unchanged.
-                    oldCrud.ExecuteScalar<int>("UPDATE SQLITE_SEQUENCE SET seq = ? WHERE name = ?", 19999, 
+                    // Raises the autoincrement counter to one below SiteEntity.StartID; entities
+                    // created with a zero key then get ids from StartID up, and ones that keep
+                    // their key are reinserted unchanged.
+                    oldCrud.ExecuteScalar<int>("UPDATE SQLITE_SEQUENCE SET seq = ? WHERE name = ?", SiteEntity.StartID - 1, 
                         "Entity_Crs_Site");
                     // The version file is rewritten only after the site rows are back; a failure
                     // before this leaves the old version, so the upgrade runs again on the next
