@@ -2,6 +2,7 @@ using System;
 using Brimeto.Ems.CoreX;
 using SQLite.Net.Attributes;
 using Brimeto.Ems.Cross;
+using Brimeto.Ems.IoImpl.Rtd;
 
 namespace Brimeto.Ems.DomainModel.CoreX
 {
@@ -116,41 +117,42 @@ namespace Brimeto.Ems.DomainModel.CoreX
             // CompdCSEPSG is set apart from the other EPSG codes but also starts at 0, meaning no
             // compound system.
             CompdCSEPSG = 0;
-            // Unset numeric parameters get the sentinel -9.99e+27 rather than 0 or NaN, because 0
-            // is a legitimate value for many of them (origin latitude, rotation, translation). Any
-            // code that checks whether a value was set has to compare against this exact sentinel.
+            // Unset numeric parameters get the sentinel RtdUtils.MISSING_VALUE (-9.99e+27) rather
+            // than 0 or NaN, because 0 is a legitimate value for many of them (origin latitude,
+            // rotation, translation). Any code that checks whether a value was set has to compare
+            // against this exact sentinel.
             // It differs from the NaN that DefaultDoubleAttribute supplies for zone columns, so a
             // value copied between a site and a zone record needs its "unset" marker translated.
-            EllipsoidA = -9.99e+27;
-            EllipsoidInverseFlat = -9.99e+27;
+            EllipsoidA = RtdUtils.MISSING_VALUE;
+            EllipsoidInverseFlat = RtdUtils.MISSING_VALUE;
             EllipsoidEPSG = 0;
             // The seven datum values (three translations, three rotations, scale) all start unset,
             // so a datum with DatumType.NoDatum carries no usable transformation parameters.
-            DatumTranslationX = -9.99e+27;
-            DatumTranslationY = -9.99e+27;
-            DatumTranslationZ = -9.99e+27;
-            DatumRotationX = -9.99e+27;
-            DatumRotationY = -9.99e+27;
-            DatumRotationZ = -9.99e+27;
-            DatumScale = -9.99e+27;
+            DatumTranslationX = RtdUtils.MISSING_VALUE;
+            DatumTranslationY = RtdUtils.MISSING_VALUE;
+            DatumTranslationZ = RtdUtils.MISSING_VALUE;
+            DatumRotationX = RtdUtils.MISSING_VALUE;
+            DatumRotationY = RtdUtils.MISSING_VALUE;
+            DatumRotationZ = RtdUtils.MISSING_VALUE;
+            DatumScale = RtdUtils.MISSING_VALUE;
             // Angular zone parameters are documented as radians, so a copied value given in
             // degrees would be misread; the sentinel is far outside any angle range, so it can't
             // be mistaken for a real latitude.
-            ZoneOriginLatitude = -9.99e+27;
-            ZoneOriginLongitude = -9.99e+27;
-            ZoneOriginNorth = -9.99e+27;
-            ZoneOriginEast = -9.99e+27;
-            ZoneOriginScale = -9.99e+27;
-            ZoneNorthParallel = -9.99e+27;
-            ZoneSouthParallel = -9.99e+27;
-            ZoneFerroConstant = -9.99e+27;
+            ZoneOriginLatitude = RtdUtils.MISSING_VALUE;
+            ZoneOriginLongitude = RtdUtils.MISSING_VALUE;
+            ZoneOriginNorth = RtdUtils.MISSING_VALUE;
+            ZoneOriginEast = RtdUtils.MISSING_VALUE;
+            ZoneOriginScale = RtdUtils.MISSING_VALUE;
+            ZoneNorthParallel = RtdUtils.MISSING_VALUE;
+            ZoneSouthParallel = RtdUtils.MISSING_VALUE;
+            ZoneFerroConstant = RtdUtils.MISSING_VALUE;
             // The point pair is described as computed rather than entered, so all four coordinates
             // start unset until that computation fills them.
-            ZonePointOneLatitude = -9.99e+27;
-            ZonePointOneLongitude = -9.99e+27;
-            ZonePointTwoLatitude = -9.99e+27;
-            ZonePointTwoLongitude = -9.99e+27;
-            ZoneAzimuth = -9.99e+27;
+            ZonePointOneLatitude = RtdUtils.MISSING_VALUE;
+            ZonePointOneLongitude = RtdUtils.MISSING_VALUE;
+            ZonePointTwoLatitude = RtdUtils.MISSING_VALUE;
+            ZonePointTwoLongitude = RtdUtils.MISSING_VALUE;
+            ZoneAzimuth = RtdUtils.MISSING_VALUE;
             // The local site offsets start at 0 and the ground scale factor at 1 rather than at
             // the sentinel, so applying unset local site parameters leaves coordinates unchanged:
             // an easting of 500000 stays 500000 after adding 0 and multiplying by 1.
@@ -159,31 +161,31 @@ namespace Brimeto.Ems.DomainModel.CoreX
             LocalSiteGroundScaleFactor = 1;
             // The site location, unlike its offsets and scale, starts at the sentinel, because no
             // location acts as a neutral default.
-            LocalSiteLocationLatitude = -9.99e+27;
-            LocalSiteLocationLongitude = -9.99e+27;
-            LocalSiteLocationHeight = -9.99e+27;
+            LocalSiteLocationLatitude = RtdUtils.MISSING_VALUE;
+            LocalSiteLocationLongitude = RtdUtils.MISSING_VALUE;
+            LocalSiteLocationHeight = RtdUtils.MISSING_VALUE;
             // Horizontal adjustment values, including the scale, start at the sentinel instead of
             // at identity values, so they carry meaning only once HasHorizAdjustment is set and
             // the values are filled.
-            HorizAdjustmentOriginNorth = -9.99e+27;
-            HorizAdjustmentOriginEast = -9.99e+27;
-            HorizAdjustmentTranslationNorth = -9.99e+27;
-            HorizAdjustmentTranslationEast = -9.99e+27;
-            HorizAdjustmentRotation = -9.99e+27;
-            HorizAdjustmentScale = -9.99e+27;
+            HorizAdjustmentOriginNorth = RtdUtils.MISSING_VALUE;
+            HorizAdjustmentOriginEast = RtdUtils.MISSING_VALUE;
+            HorizAdjustmentTranslationNorth = RtdUtils.MISSING_VALUE;
+            HorizAdjustmentTranslationEast = RtdUtils.MISSING_VALUE;
+            HorizAdjustmentRotation = RtdUtils.MISSING_VALUE;
+            HorizAdjustmentScale = RtdUtils.MISSING_VALUE;
             // Vertical adjustment terms start at the sentinel; HasVertAdjustment stays false until
             // they are filled.
-            VertAdjustmentOriginNorth = -9.99e+27;
-            VertAdjustmentOriginEast = -9.99e+27;
-            VertAdjustmentConstantAdjustment = -9.99e+27;
-            VertAdjustmentSlopeNorth = -9.99e+27;
-            VertAdjustmentSlopeEast = -9.99e+27;
+            VertAdjustmentOriginNorth = RtdUtils.MISSING_VALUE;
+            VertAdjustmentOriginEast = RtdUtils.MISSING_VALUE;
+            VertAdjustmentConstantAdjustment = RtdUtils.MISSING_VALUE;
+            VertAdjustmentSlopeNorth = RtdUtils.MISSING_VALUE;
+            VertAdjustmentSlopeEast = RtdUtils.MISSING_VALUE;
             // Region bounds start at the sentinel, so MinLat and MaxLat are equal and the region
             // is empty; a region test is meaningful only when HasValidRegion is true.
-            ValidRegionMaxLat = -9.99e+27;
-            ValidRegionMinLat = -9.99e+27;
-            ValidRegionMaxLng = -9.99e+27;
-            ValidRegionMinLng = -9.99e+27;
+            ValidRegionMaxLat = RtdUtils.MISSING_VALUE;
+            ValidRegionMinLat = RtdUtils.MISSING_VALUE;
+            ValidRegionMaxLng = RtdUtils.MISSING_VALUE;
+            ValidRegionMinLng = RtdUtils.MISSING_VALUE;
         }
 
         /// <summary>
