@@ -214,9 +214,8 @@ namespace Brimeto.Ems.Lsl
         public IEnumerable<IGeoFeature> GetFeatures(System.Func<int,GeometryType, FeatureFlag, bool> predicate)
         {
             // The stored type and flags are narrowed back to their enum widths (byte and short)
-            // before the predicate sees them. This mirrors the casts used when the entity is
-            // created.
-            return this.crud.ReadMany<FeatureEntity>(x => predicate(x.DataSetId, (GeometryType)(byte)x.Type, (FeatureFlag)(short)x.Flags)).Select(x=>new GeoFeature(x));
+            // before the predicate sees them.
+            return this.crud.ReadMany<FeatureEntity>(x => predicate(x.DataSetId, (GeometryType)x.Type, (FeatureFlag)x.Flags)).Select(x=>new GeoFeature(x));
         }
         #endregion
 
@@ -374,7 +373,7 @@ namespace Brimeto.Ems.Lsl
         public IEnumerable<IDataSetMetadata> GetDataSets(System.Func<string, DataSetType, bool> predicate)
         {
             // The type is stored as a byte, matching the cast in CreateDataSet.
-            return this.crud.ReadMany<DataSetEntity>(x=> predicate(x.Name,(DataSetType)(byte)x.Type)).Select(x=>new DataSetMetadata(x));
+            return this.crud.ReadMany<DataSetEntity>(x=> predicate(x.Name,(DataSetType)x.Type)).Select(x=>new DataSetMetadata(x));
         }
 
         #endregion
@@ -436,7 +435,7 @@ namespace Brimeto.Ems.Lsl
             // Concatenates the four aggregates into one comma-joined string so a single scalar
             // query returns them all, in the order MinX, MinY, MaxX, MaxY. For example, features
             // with extents (1,2)-(5,6) and (0,3)-(4,9) give "0,2,5,9".
-            string txt = this.crud.ExecuteScalar<string>($"SELECT MIN(MinX) || ',' || MIN(MinY) || ',' || MAX(MaxX) || ',' || MAX(MaxY) FROM Entity_Feature WHERE DataSetId=?", datasetId);
+            string txt = this.crud.ExecuteScalar<string>("SELECT MIN(MinX) || ',' || MIN(MinY) || ',' || MAX(MaxX) || ',' || MAX(MaxY) FROM Entity_Feature WHERE DataSetId=?", datasetId);
 
             // A dataset with no features makes the aggregates NULL, and the concatenation is then
             // NULL too, so null means "no extent" rather than a zero box.

@@ -57,7 +57,7 @@ namespace Brimeto.Ems.IoImpl.Rtd
             // The identifier is copied up to the 21-byte field size. Any bytes not filled stay
             // zero.
             Array.Copy(arrIDBytes, header.identifier, Math.Min(header.identifier.Length, arrIDBytes.Length));
-            header.version = (byte)0x01;
+            header.version = 0x01;
             header._res0 = new byte[10];
             header.sourceEllipsoid = new byte[32];
             header.targetEllipsoid = new byte[32];

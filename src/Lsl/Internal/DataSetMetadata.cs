@@ -35,7 +35,7 @@ namespace Brimeto.Ems.Lsl.Internal
 
         public DataSetType Type
         {
-            get { return (DataSetType)(byte)Entity.Type; }
+            get { return (DataSetType)Entity.Type; }
             set { Entity.Type = (byte)value; }
         }
     }

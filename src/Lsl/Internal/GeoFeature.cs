@@ -40,7 +40,7 @@ namespace Brimeto.Ems.Lsl.Internal
                     return null;
                 }
 
-                return (IGeometry)PlatBase.JsonNetSerializer.Deserialize(Entity.Geometry, GetClrType((GeometryType)(byte)Entity.Type));
+                return (IGeometry)PlatBase.JsonNetSerializer.Deserialize(Entity.Geometry, GetClrType((GeometryType)Entity.Type));
             }
             set
             {
