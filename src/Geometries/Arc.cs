@@ -115,16 +115,13 @@ namespace Brimeto.Ems.Geometries
             EnvelopeLL envelopeLL = new EnvelopeLL(Center.Longitude - newRadiusDegree, Center.Latitude - radiusDegree,
                 Center.Longitude + newRadiusDegree, Center.Latitude + radiusDegree);
 
-            // These half boxes are passed to GetEnvelopeLLByAxis, whose parameter order differs
-            // from these names. The box actually returned for each axis is determined by the
-            // position in the call.
-            EnvelopeLL topHalfSquareEnv = new EnvelopeLL(Center.Longitude - newRadiusDegree, Center.Latitude - radiusDegree,
-                Center.Longitude, Center.Latitude + radiusDegree);
             EnvelopeLL leftHalfSquareEnv = new EnvelopeLL(Center.Longitude - newRadiusDegree, Center.Latitude - radiusDegree,
+                Center.Longitude, Center.Latitude + radiusDegree);
+            EnvelopeLL bottomHalfSquareEnv = new EnvelopeLL(Center.Longitude - newRadiusDegree, Center.Latitude - radiusDegree,
                 Center.Longitude + newRadiusDegree, Center.Latitude);
-            EnvelopeLL bottomHalfSquareEnv = new EnvelopeLL(Center.Longitude, Center.Latitude - radiusDegree,
+            EnvelopeLL rightHalfSquareEnv = new EnvelopeLL(Center.Longitude, Center.Latitude - radiusDegree,
                 Center.Longitude + newRadiusDegree, Center.Latitude + radiusDegree);
-            EnvelopeLL rightHalfSquareEnv = new EnvelopeLL(Center.Longitude - newRadiusDegree, Center.Latitude,
+            EnvelopeLL topHalfSquareEnv = new EnvelopeLL(Center.Longitude - newRadiusDegree, Center.Latitude,
                 Center.Longitude + newRadiusDegree, Center.Latitude + radiusDegree);
 
 
@@ -141,8 +138,8 @@ namespace Brimeto.Ems.Geometries
                     // a single quadrant, chosen here by StartAngle.
                     if (IsCrossQuadrant(StartAngle, EndAngle, out crossAxis))
                     {
-                      return  GetEnvelopeLLByAxis(crossAxis, rightHalfSquareEnv, topHalfSquareEnv, leftHalfSquareEnv,
-                            bottomHalfSquareEnv, envelopeLL);
+                      return  GetEnvelopeLLByAxis(crossAxis, topHalfSquareEnv, leftHalfSquareEnv, bottomHalfSquareEnv,
+                            rightHalfSquareEnv, envelopeLL);
                     }
                     if (StartAngle >= 0 && StartAngle < 90)
                         return new EnvelopeLL(Center.Longitude, Center.Latitude, Center.Longitude + newRadiusDegree,
@@ -170,8 +167,8 @@ namespace Brimeto.Ems.Geometries
                     {
                         return envelopeLL;
                     }
-                    return GetEnvelopeLLByAxis(firstCrossAxis, rightHalfSquareEnv, topHalfSquareEnv, leftHalfSquareEnv,
-                        bottomHalfSquareEnv, envelopeLL);
+                    return GetEnvelopeLLByAxis(firstCrossAxis, topHalfSquareEnv, leftHalfSquareEnv, bottomHalfSquareEnv,
+                        rightHalfSquareEnv, envelopeLL);
                 }
             }
 
